@@ -13,7 +13,7 @@ namespace GameLogger
         {
             ms_level = level;
         }
-        private static string SetLoggerPrefix(LogLevel logLevel)
+        private static string GetLoggerPrefix(LogLevel logLevel)
         {
             string logPrefix="";
             switch (logLevel)
@@ -43,30 +43,30 @@ namespace GameLogger
         #region 不同类型的log信息
         public static void Trace(params object[] args)
         {
-            SetLoggerPrefix(LogLevel.TRACE);
+            GetLoggerPrefix(LogLevel.TRACE);
             ms_instance.Log(LogLevel.TRACE, args);
         }
 
         public static void Log(params object[] args)
         {
-            SetLoggerPrefix(LogLevel.LOG);
+            GetLoggerPrefix(LogLevel.LOG);
             ms_instance.Log(LogLevel.LOG, args);
         }
 
         public static void Info(params object[] args)
         {
-            SetLoggerPrefix(LogLevel.INFO);
+            GetLoggerPrefix(LogLevel.INFO);
             ms_instance.Log(LogLevel.INFO, args);
         }
 
         public static void Warning(params object[] args)
         {
-            SetLoggerPrefix(LogLevel.WARNING);
+            GetLoggerPrefix(LogLevel.WARNING);
             ms_instance.Log(LogLevel.WARNING, args);
         }
         public static void Fatal(params object[] args)
         {
-            SetLoggerPrefix(LogLevel.FATAL);
+            GetLoggerPrefix(LogLevel.FATAL);
             ms_instance.Log(LogLevel.FATAL, args);
             throw new Exception("fatal error!");
         }
@@ -91,13 +91,13 @@ namespace GameLogger
 
         public static void LevelHelper(LogEvent logEvent)
         {
-            LoggerTypeHelper(SetLoggerPrefix(logEvent.logLevel), logEvent);
+            LoggerTypeHelper(GetLoggerPrefix(logEvent.logLevel), logEvent);
         }
 
         /// <summary>
         /// 设置输出日志格式
         /// </summary>
-        private static string SetMsgByLogEvent(string prefix, LogEvent logEvent)
+        private static string GetMsgByLogEvent(string prefix, LogEvent logEvent)
         {
             string msg = "";
 
@@ -114,7 +114,7 @@ namespace GameLogger
         /// </summary>
         public static void LoggerTypeHelper(string prefix, LogEvent logEvent)
         {          
-            string msg = SetMsgByLogEvent(prefix, logEvent);
+            string msg = GetMsgByLogEvent(prefix, logEvent);
 
             switch (logEvent.logLevel)
             {
